@@ -1,0 +1,7 @@
+namespace EzeScan.PluginUtils.Common
+{
+	public enum SettingStores
+	{
+		PluginGlobal
+	}
+}
