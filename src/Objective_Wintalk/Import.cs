@@ -33,7 +33,7 @@ namespace Objective_Wintalk
 					dialog.FilterIndex = 0;
 					dialog.RestoreDirectory = true;
 
-					_connection.Logger.LogInfoNormal("Showing SaveFileDialog");
+					_connection.Logger.LogInfoNormal("Showing OpenFileDialog");
 					if (dialog.ShowDialog() == DialogResult.OK)
 					{
 						_connection.Logger.LogInfoNormal("Selected File = '{0}'", dialog.FileName);
