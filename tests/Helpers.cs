@@ -15,17 +15,17 @@ namespace Tests
 	/// </summary>
 	internal class MemorySettings : ISystemSettings
 	{
-		public readonly Dictionary<string, string> Values = new Dictionary<string, string>();
+		private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
 
 		public string GetValue(string store, string name)
 		{
 			string value;
-			return Values.TryGetValue(store + "/" + name, out value) ? value : null;
+			return _values.TryGetValue(store + "/" + name, out value) ? value : null;
 		}
 
 		public void SetValue(string store, string name, string value)
 		{
-			Values[store + "/" + name] = value;
+			_values[store + "/" + name] = value;
 		}
 	}
 
