@@ -393,19 +393,18 @@ namespace EzeScan.PluginUtils.Common
 		/// <summary>
 		/// Sort the items within an array
 		/// </summary>
-		/// <param name="string_array">The array to be sorted</param>
+		/// <param name="array">The array to be sorted</param>
 		/// <param name="sort_ascending">Specify if the sort should be ascending or descending</param>
 		/// <returns>The sorted array. The input array itself is sorted in place</returns>
-		public static T[] Sort<T>(ref T[] string_array, bool sort_ascending = true)
+		public static T[] Sort<T>(ref T[] array, bool sort_ascending = true)
 		{
 			// Sorts the caller's array in place; the return value is the same array, not a copy.
-			T[] sorted_array = string_array;
-			Array.Sort<T>(sorted_array);
+			Array.Sort(array);
 			if (!sort_ascending)
 			{
-				Array.Reverse(sorted_array);
+				Array.Reverse(array);
 			}
-			return sorted_array;
+			return array;
 		}
 
 		public static string[] Trim(string[] string_array)
