@@ -31,8 +31,7 @@ namespace EzeScan.PluginUtils.Forms
 		/// <returns>The index of the button that was clicked, or -1 for no button</returns>
 		public int Show(string text, string caption, string[] buttons)
 		{
-			IntPtr hwndParent = Win32.GetForegroundWindow();
-			return Show(hwndParent, text, caption, buttons);
+			return Show(Win32.GetForegroundWindow(), text, caption, buttons);
 		}
 
 		/// <summary>
